@@ -1,0 +1,54 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+/// <summary>
+/// Maps enum member names to their int values so a name string or an enum value can be turned into
+/// its number.
+/// </summary>
+public class EnumDescriptive
+{
+    private EnumDescriptive(System.Type EnumType)
+    {
+        this.EnumType = EnumType;
+
+        // Cast<int> requires the enum's underlying type to be int; other underlying types throw
+        // here.
+        pairValues = System.Enum.GetValues(EnumType).Cast<int>().Select(x => new EnumKeyValue
+        {
+            Name = System.Enum.GetName(EnumType, x),
+            Value = x
+        }).ToList();
+    }
+
+    public static EnumDescriptive Create(System.Type EnumType)
+    {
+        return new EnumDescriptive(EnumType);
+    }
+
+    public int GetValue(object enumObject)
+    {
+        // A string is matched by exact member name; any other object is first turned into its
+        // name, which is null when it is not a defined value.
+        string repr = enumObject is string ? (string)enumObject : System.Enum.GetName(EnumType, enumObject);
+
+
+        var ar = from enumVal in pairValues
+                 where enumVal.Name == repr
+                 select enumVal.Value;
+
+        // No match, including a null name, ends in this exception rather than a default value.
+        if (ar.Count() == 0)
+            throw new System.Exception("Invalid enum value");
+
+        return ar.First();
+    }
+
+    private struct EnumKeyValue
+    {
+        public string Name;
+        public int Value;
+    }
+    private System.Type EnumType;
+    private List<EnumKeyValue> pairValues;
+}
