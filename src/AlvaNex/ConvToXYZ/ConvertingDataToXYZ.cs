@@ -17,7 +17,7 @@ namespace MideVio.AlvaNex.ConvToXYZ
         public DbXYZ_DsVector(Autodesk.DesignScript.Geometry.Vector dsPoint)
         {
             this.OriginalContext = dsPoint;
-            this.XYZ = dsPoint.BL_ToRevitXYZ();
+            this.XYZ = BLGeometryConversion.BL_ToRevitXYZ(dsPoint);
         }
     }
 
@@ -46,7 +46,7 @@ namespace MideVio.AlvaNex.ConvToXYZ
         public DbXYZ_DsPoint(Autodesk.DesignScript.Geometry.Point dsPoint)
         {
             this.OriginalContext = dsPoint;
-            this.XYZ = dsPoint.BL_ToRevitXYZ();
+            this.XYZ = BLGeometryConversion.BL_ToRevitXYZ(dsPoint);
         }
     }
 
