@@ -209,8 +209,10 @@ namespace MideVio.AlvaNex.Iterator
 
             Parallel.ForEach(FlattenArguments, (fnArguments) =>
             {
+                fnArguments.FunctionCallResult = unitaryCall(fnArguments);
             });
-            return 1;
+            var results = ArgumentsList.ForEachFunc(x => ((FnArguments)x).FunctionCallResult);
+            return NoList ? results[0] : results;
         }
 
         /// <summary>

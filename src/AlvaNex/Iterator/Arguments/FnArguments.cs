@@ -43,7 +43,12 @@ namespace MideVio.AlvaNex.Iterator.Arguments
         {
             // Indexes the held list, so this throws if the argument holds a single value. The item
             // taken keeps the same argument index and lacing flag.
-            return new Argument<T>(ArgumentIndex, (Value.GetValue() as System.Collections.IList)[index], IsLaced);
+            var item = (Value.GetValue() as System.Collections.IList)[index];
+            // An item that is neither a T nor a list, such as an int of an argument added as a
+            // List<int>, is held as an object.
+            if (item is T || item is System.Collections.IList)
+                return new Argument<T>(ArgumentIndex, item, IsLaced);
+            return new Argument<object>(ArgumentIndex, item, IsLaced);
         }
     }
 
@@ -126,7 +131,7 @@ namespace MideVio.AlvaNex.Iterator.Arguments
     {
         public List<ArgumentBase> Arguments { get; private set; }
         public LevelLocatlisation LevelLocatlisation { get; private set; }
-        public System.Object FunctionCallResult { get; private set; }
+        public System.Object FunctionCallResult { get; internal set; }
 
         public FnArguments()
         {
