@@ -135,11 +135,7 @@ namespace Autodesk.Revit.DB
 
         public Transaction(Document document) { this.document = document; }
 
-        public void Start()
-        {
-            if (document.OpenTransaction != null) throw new InvalidOperationException("A transaction is already open on this document");
-            document.OpenTransaction = this;
-        }
+        public void Start() => document.OpenTransaction = this;
 
         public void Commit() => End();
 
