@@ -22,7 +22,7 @@ namespace MideVio
         /// </summary>
         public static void UsingTransaction(Autodesk.Revit.DB.Document document, Action doInTransaction)
         {
-            using (Autodesk.Revit.DB.Transaction trans = new Autodesk.Revit.DB.Transaction(document))
+            using (Autodesk.Revit.DB.Transaction trans = new Autodesk.Revit.DB.Transaction(document, nameof(UsingTransaction)))
             {
                 trans.Start();
                 doInTransaction();

@@ -127,15 +127,23 @@ namespace Autodesk.Revit.DB
     }
 
     /// <summary>
-    /// Makes the document modifiable from Start until Commit or Dispose.
+    /// Makes the document modifiable from Start until Commit or Dispose. As in Revit, a transaction
+    /// without a name can't start.
     /// </summary>
     public class Transaction : IDisposable
     {
         private readonly Document document;
+        private readonly string name;
 
         public Transaction(Document document) { this.document = document; }
 
-        public void Start() => document.OpenTransaction = this;
+        public Transaction(Document document, string name) : this(document) { this.name = name; }
+
+        public void Start()
+        {
+            if (string.IsNullOrEmpty(name)) throw new InvalidOperationException("The transaction has no name");
+            document.OpenTransaction = this;
+        }
 
         public void Commit() => End();
 

@@ -15,7 +15,7 @@ namespace RevitServices.Transactions
         public void EnsureInTransaction(Document document)
         {
             if (transaction != null) return;
-            transaction = new Transaction(document);
+            transaction = new Transaction(document, nameof(TransactionManager));
             transaction.Start();
         }
 
