@@ -73,12 +73,14 @@ namespace MideVio.Tests
         }
 
         [Fact]
-        public void Curve_conversions_reject_null_and_ids_of_elements_that_are_not_curves()
+        public void Curve_conversions_reject_null_and_ids_that_find_no_curve_element()
         {
             Assert.Throws<ArgumentException>(() => ConvertingDataFactory.TryGetOrSetDsCurve(null, document));
             Assert.Throws<ArgumentException>(() => ConvertingDataFactory.TryGetOrSetDbCurve(null, document));
             Assert.Equal("Element is not a curve", Assert.Throws<Exception>(() => ConvertingDataFactory.TryGetOrSetDsCurve(plainId, document)).Message);
             Assert.Equal("Element is not a curve", Assert.Throws<Exception>(() => ConvertingDataFactory.TryGetOrSetDbCurve(plainId.IntegerValue, document)).Message);
+            Assert.Equal("Element is not a curve", Assert.Throws<Exception>(() => ConvertingDataFactory.TryGetOrSetDsCurve(999, document)).Message);
+            Assert.Equal("Element is not a curve", Assert.Throws<Exception>(() => ConvertingDataFactory.TryGetOrSetDbCurve(new ElementId(999), document)).Message);
             Assert.Throws<Exception>(() => ConvertingDataFactory.TryGetOrSetDsCurves(new List<ElementId> { curveId, plainId }, document));
         }
 

@@ -23,8 +23,6 @@ namespace MideVio.AlvaNex.ConvToCurveDb
             IsValidCurve = true;
 
             object element = document.GetElement(elementId);
-            // An id that finds no element leaves IsValidCurve true and DbCurve null, so check
-            // both.
             if (element != null)
             {
                 //case curve element
@@ -39,6 +37,10 @@ namespace MideVio.AlvaNex.ConvToCurveDb
                     IsValidCurve = false;
                 }
 
+            }
+            else
+            {
+                IsValidCurve = false;
             }
         }
 

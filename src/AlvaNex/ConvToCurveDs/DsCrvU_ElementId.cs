@@ -24,8 +24,6 @@ namespace MideVio.AlvaNex.ConvToCurveDs
             IsValidCurve = true;
 
             object element = document.GetElement(elementId);
-            // When the id resolves to nothing, the wrapper stays valid with a null curve; callers
-            // must check DsCurve as well.
             if (element != null)
             {
                 //case curve element
@@ -41,6 +39,10 @@ namespace MideVio.AlvaNex.ConvToCurveDs
                 }
 
 
+            }
+            else
+            {
+                IsValidCurve = false;
             }
         }
 
