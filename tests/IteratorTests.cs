@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using FenvoLin.AlvaNex.Iterator;
 using Xunit;
 
@@ -9,6 +10,17 @@ namespace MideVio.Tests
     public class IteratorTests
     {
         private static IList L(params object[] items) => new ArrayList(items);
+
+        private static IEnumerable<object> Leaves(object x) => x is IList list ? list.Cast<object>().SelectMany(Leaves) : new[] { x };
+
+        // Three lists of unequal length, with the fourth argument a bare value or, in the last
+        // case, a fourth list that is walked first.
+        public static IEnumerable<object[]> UnequalThreeLists => new[]
+        {
+            new object[] { L(1, 2), L(3), L(4, 5), 6, L(L(L("1346", "1356")), L(L("2346", "2356"))) },
+            new object[] { L(1, 2), L(3), 4, L(5, 6), L(L(L("1345", "1346")), L(L("2345", "2346"))) },
+            new object[] { L(1), L(2, 3), L(4), L(5, 6), L(L(L(L("1245", "1246")), L(L("1345", "1346")))) },
+        };
 
         [Fact]
         public void Static_iterators_keep_the_nesting_and_zip_lists_of_equal_length()
@@ -62,6 +74,21 @@ namespace MideVio.Tests
             Maybe.MaybeForListNoReturn<int, int, int, int>(L(1, 2), L(3, 4), L(5, 6), L(7, 8)).AlterArgument1(x => -x).CallOnItem((a, b, c, d) => calls.Add($"{a}{b}{c}{d}")).Iterate();
 
             Assert.Equal(new[] { "1", "2", "s3", "405", "406", "780", "1-357", "2-468" }, calls);
+        }
+    
+        [Theory]
+        [MemberData(nameof(UnequalThreeLists))]
+        public void Four_argument_iterators_cross_three_lists_of_unequal_length(object a, object b, object c, object d, IList expected)
+        {
+            var staticCalls = new List<string>();
+            var fluentCalls = new List<string>();
+            Iterators.ForEachForList<int, int, int, int>(a, b, c, d, (w, x, y, z) => staticCalls.Add($"{w}{x}{y}{z}"));
+            Maybe.MaybeForListNoReturn<int, int, int, int>(a, b, c, d).CallOnItem((w, x, y, z) => fluentCalls.Add($"{w}{x}{y}{z}")).Iterate();
+
+            Assert.Equal(expected, Iterators.ForEachForList<int, int, int, int>(a, b, c, d, (w, x, y, z) => $"{w}{x}{y}{z}"));
+            Assert.Equal(expected, Maybe.MaybeForList<int, int, int, int, string>(a, b, c, d).CallOnItem((w, x, y, z) => $"{w}{x}{y}{z}").Iterate());
+            Assert.Equal(Leaves(expected), staticCalls);
+            Assert.Equal(Leaves(expected), fluentCalls);
         }
     }
 }

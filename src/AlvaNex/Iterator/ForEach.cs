@@ -741,6 +741,10 @@ namespace MideVio.AlvaNex.Iterator
                         output.Add(ForEachForList(list1[i], list2[i], list3[i],data4));
                     }
                 }
+                else
+                {
+                    for (int i = 0; i < list1.Count; i++) output.Add(ForEachForList(list1[i], data2, data3, data4));
+                }
             }
             else if (data1 is IList && data2 is IList && data4 is IList)
             {
@@ -754,6 +758,10 @@ namespace MideVio.AlvaNex.Iterator
                         output.Add(ForEachForList(list1[i], list2[i], data3, list4[i]));
                     }
                 }
+                else
+                {
+                    for (int i = 0; i < list1.Count; i++) output.Add(ForEachForList(list1[i], data2, data3, data4));
+                }
             }
             else if (data2 is IList && data3 is IList && data4 is IList)
             {
@@ -766,6 +774,10 @@ namespace MideVio.AlvaNex.Iterator
                     {
                         output.Add(ForEachForList(data1, list2[i], list3[i], list4[i]));
                     }
+                }
+                else
+                {
+                    for (int i = 0; i < list2.Count; i++) output.Add(ForEachForList(data1, list2[i], data3, data4));
                 }
             }
             else if (data1 is IList)

@@ -130,6 +130,10 @@ namespace MideVio.AlvaNex.Iterator
                         ForEachForList(list1[i], list2[i], list3[i], data4);
                     }
                 }
+                else
+                {
+                    for (var i = 0; i < list1.Count; i++) ForEachForList(list1[i], data2, data3, data4);
+                }
             }
             else if (data1 is IList && data2 is IList && data4 is IList)
             {
@@ -143,6 +147,10 @@ namespace MideVio.AlvaNex.Iterator
                         ForEachForList(list1[i], list2[i], data3, list4[i]);
                     }
                 }
+                else
+                {
+                    for (var i = 0; i < list1.Count; i++) ForEachForList(list1[i], data2, data3, data4);
+                }
             }
             else if (data2 is IList && data3 is IList && data4 is IList)
             {
@@ -155,6 +163,10 @@ namespace MideVio.AlvaNex.Iterator
                     {
                         ForEachForList(data1, list2[i], list3[i], list4[i]);
                     }
+                }
+                else
+                {
+                    for (var i = 0; i < list2.Count; i++) ForEachForList(data1, list2[i], data3, data4);
                 }
             }
             else if (data1 is IList)

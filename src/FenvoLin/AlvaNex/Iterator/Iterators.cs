@@ -347,14 +347,18 @@ namespace FenvoLin.AlvaNex.Iterator
                 var list1 = (IList)data1;
                 var list2 = (IList)data2;
                 var list3 = (IList)data3;
-                // Three lists of unequal length give an empty result here, with no call made,
-                // unlike the four-list case.
+                // Three lists of unequal length are handled as in the four-list case: only the
+                // first is walked.
                 if (list1.Count == list2.Count && list1.Count == list3.Count)
                 {
                     for (int i = 0; i < list1.Count; i++)
                     {
                         Result.Add(ForEachForList(list1[i], list2[i], list3[i], data4, CBElement));
                     }
+                }
+                else
+                {
+                    for (int i = 0; i < list1.Count; i++) Result.Add(ForEachForList(list1[i], data2, data3, data4, CBElement));
                 }
             }
             else if (data1 is IList && data2 is IList && data4 is IList)
@@ -369,6 +373,10 @@ namespace FenvoLin.AlvaNex.Iterator
                         Result.Add(ForEachForList(list1[i], list2[i], data3, list4[i], CBElement));
                     }
                 }
+                else
+                {
+                    for (int i = 0; i < list1.Count; i++) Result.Add(ForEachForList(list1[i], data2, data3, data4, CBElement));
+                }
             }
             else if (data2 is IList && data3 is IList && data4 is IList)
             {
@@ -381,6 +389,10 @@ namespace FenvoLin.AlvaNex.Iterator
                     {
                         Result.Add(ForEachForList(data1, list2[i], list3[i], list4[i], CBElement));
                     }
+                }
+                else
+                {
+                    for (int i = 0; i < list2.Count; i++) Result.Add(ForEachForList(data1, list2[i], data3, data4, CBElement));
                 }
             }
             else if (data1 is IList)
@@ -456,14 +468,17 @@ namespace FenvoLin.AlvaNex.Iterator
                 var list1 = (IList)data1;
                 var list2 = (IList)data2;
                 var list3 = (IList)data3;
-                // As in the returning overload, unequal lengths skip the callback for this whole
-                // branch.
+                // As in the returning overload, unequal lengths walk only the first list.
                 if (list1.Count == list2.Count && list1.Count == list3.Count)
                 {
                     for (int i = 0; i < list1.Count; i++)
                     {
                         ForEachForList(list1[i], list2[i], list3[i], data4, CBElement);
                     }
+                }
+                else
+                {
+                    for (int i = 0; i < list1.Count; i++) ForEachForList(list1[i], data2, data3, data4, CBElement);
                 }
             }
             else if (data1 is IList && data2 is IList && data4 is IList)
@@ -478,6 +493,10 @@ namespace FenvoLin.AlvaNex.Iterator
                         ForEachForList(list1[i], list2[i], data3, list4[i], CBElement);
                     }
                 }
+                else
+                {
+                    for (int i = 0; i < list1.Count; i++) ForEachForList(list1[i], data2, data3, data4, CBElement);
+                }
             }
             else if (data2 is IList && data3 is IList && data4 is IList)
             {
@@ -490,6 +509,10 @@ namespace FenvoLin.AlvaNex.Iterator
                     {
                         ForEachForList(data1, list2[i], list3[i], list4[i], CBElement);
                     }
+                }
+                else
+                {
+                    for (int i = 0; i < list2.Count; i++) ForEachForList(data1, list2[i], data3, data4, CBElement);
                 }
             }
             else if (data1 is IList)
