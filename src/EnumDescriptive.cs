@@ -12,12 +12,12 @@ public class EnumDescriptive
     {
         this.EnumType = EnumType;
 
-        // Cast<int> requires the enum's underlying type to be int; other underlying types throw
-        // here.
-        pairValues = System.Enum.GetValues(EnumType).Cast<int>().Select(x => new EnumKeyValue
+        // Each member name is kept, aliases included. The (int) cast requires the enum's
+        // underlying type to be int; other underlying types throw here.
+        pairValues = System.Enum.GetNames(EnumType).Select(x => new EnumKeyValue
         {
-            Name = System.Enum.GetName(EnumType, x),
-            Value = x
+            Name = x,
+            Value = (int)System.Enum.Parse(EnumType, x)
         }).ToList();
     }
 

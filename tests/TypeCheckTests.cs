@@ -8,7 +8,7 @@ namespace MideVio.Tests
 {
     public class TypeCheckTests
     {
-        private enum Colour { Red = 1, Green = 2 }
+        private enum Colour { Red = 1, Green = 2, Scarlet = Red }
 
         [Fact]
         public void Is_checks_integers_numbers_enum_members_and_a_predicate()
@@ -34,11 +34,13 @@ namespace MideVio.Tests
         }
 
         [Fact]
-        public void EnumDescriptive_gives_the_number_of_a_name_or_an_enum_value_and_throws_on_an_unknown_name()
+        public void EnumDescriptive_gives_the_number_of_a_name_an_alias_or_an_enum_value_and_throws_on_an_unknown_name()
         {
             var colours = EnumDescriptive.Create(typeof(Colour));
 
             Assert.Equal(2, colours.GetValue("Green"));
+            Assert.Equal(1, colours.GetValue("Red"));
+            Assert.Equal(1, colours.GetValue("Scarlet"));
             Assert.Equal(1, colours.GetValue(Colour.Red));
             Assert.Equal("Invalid enum value", Assert.Throws<Exception>(() => colours.GetValue("Blue")).Message);
         }
