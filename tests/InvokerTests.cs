@@ -33,5 +33,17 @@ namespace MideVio.Tests
             Assert.Equal(new object[] { 11, 21, 31 }, (IList)result[0]);
             Assert.Equal(new object[] { 12, 22, 32 }, (IList)result[1]);
         }
+    
+        [Fact]
+        public void Lists_crossed_in_one_branch_leave_a_later_branch_of_equal_lengths_zipped()
+        {
+            var result = (IList)Invoker.Create()
+                .AddArgument(new ArrayList { new ArrayList { 1, 2 }, new ArrayList { 3, 4 } })
+                .AddArgument(new ArrayList { new ArrayList { 10, 20, 30 }, new ArrayList { 40, 50 } })
+                .ExecuteWithReturn(Add);
+
+            Assert.Equal(new object[] { new object[] { 11, 21, 31 }, new object[] { 12, 22, 32 } }, (IList)result[0]);
+            Assert.Equal(new object[] { 43, 54 }, (IList)result[1]);
+        }
     }
 }

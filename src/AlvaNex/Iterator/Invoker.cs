@@ -43,9 +43,9 @@ namespace MideVio.AlvaNex.Iterator
         private int indexRate = 0;
 
         /// <summary>
-        /// Stays true once any level finds lists of unequal length. After that, every deeper level
-        /// only indexes its first list, even when the lengths match. It is never reset here, so it
-        /// carries over to later calls on the same instance.
+        /// True below a level that found lists of unequal length. There, every deeper level only
+        /// indexes its first list, even when the lengths match. It is set back when that level's
+        /// branch is done, so sibling branches are not affected.
         /// </summary>
         private bool stopLacingPropagation = false;
         /// <summary>
@@ -433,9 +433,13 @@ namespace MideVio.AlvaNex.Iterator
                 }
                 else
                 {
-                    // Setting this before recursing makes every deeper level stop zipping.
+                    // Setting this before recursing makes every deeper level of this branch stop
+                    // zipping.
+                    var wasStopped = stopLacingPropagation;
                     stopLacingPropagation = true;
-                    return HandleAllListsWithDifferentLength(arguments);
+                    var crossed = HandleAllListsWithDifferentLength(arguments);
+                    stopLacingPropagation = wasStopped;
+                    return crossed;
                 }
             }
             else
@@ -456,8 +460,11 @@ namespace MideVio.AlvaNex.Iterator
                 }
                 else
                 {
+                    var wasStopped = stopLacingPropagation;
                     stopLacingPropagation = true;
-                    return HandleSomeListsWithDifferentLength(someLists, restOfArguments);
+                    var crossed = HandleSomeListsWithDifferentLength(someLists, restOfArguments);
+                    stopLacingPropagation = wasStopped;
+                    return crossed;
                 }
 
             }
