@@ -45,7 +45,7 @@ namespace MideVio.AlvaNex.Iterator
         /// <summary>
         /// True below a level that found lists of unequal length. There, every deeper level only
         /// indexes its first list, even when the lengths match. It is set back when that level's
-        /// branch is done, so sibling branches are not affected.
+        /// branch is done, so sibling branches and later calls are not affected.
         /// </summary>
         private bool stopLacingPropagation = false;
         /// <summary>
@@ -188,6 +188,9 @@ namespace MideVio.AlvaNex.Iterator
         public object ExecuteWithReturn(Func<FnArguments, object> func)
         {
             unitaryCall = func;
+            // A later call on the same instance starts from an empty tree.
+            ArgumentsList.Clear();
+            FlattenArguments.Clear();
 
             // With no list anywhere, the arguments become one combination. Otherwise DecomposeList
             // is entered with isFirstLevel true, so the top level ignores stopLacingPropagation.
@@ -203,8 +206,6 @@ namespace MideVio.AlvaNex.Iterator
 
             // Must run before Flatten so that each FnArguments carries its position in the tree.
             SetUpLevels(ArgumentsList);
-            // FlattenArguments is never cleared, so calling ExecuteWithReturn again on the same
-            // instance appends to the earlier results.
             Flatten(ArgumentsList);
 
             Parallel.ForEach(FlattenArguments, (fnArguments) =>
