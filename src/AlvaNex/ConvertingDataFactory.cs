@@ -47,9 +47,8 @@ namespace MideVio.AlvaNex
             {
                 dsCurveGetter = new DsCrvU_ElementId(new ElementId(Convert.ToInt32(value)), document);
             }
+            else throw new ArgumentException("Passed value is not a curve or an element id");
 
-            // An unmatched input type leaves the getter null here, so this line throws
-            // NullReferenceException rather than ArgumentException.
             if (dsCurveGetter.IsNull) throw new ArgumentException("Passed value is null");
             if (!dsCurveGetter.IsValidCurve) throw new Exception("Element is not a curve");
             return dsCurveGetter;
@@ -163,6 +162,7 @@ namespace MideVio.AlvaNex
             {
                 dsCurveGetter = new DbCrvU_ElementId(new ElementId(Int32.Parse(value.ToString())), document);
             }
+            else throw new ArgumentException("Passed value is not a curve or an element id");
 
             if (dsCurveGetter.IsNull) throw new ArgumentException("Passed value is null");
             if (!dsCurveGetter.IsValidCurve) throw new Exception("Element is not a curve");
