@@ -96,8 +96,8 @@ namespace MideVio.AlvaNex.Extensions
             // once by ToList and once by Count.
             if (list.Count() == 0) return (true);
             T valueToMatch = myList[0];
-            // Equals is called on each element, so a null element throws.
-            return (myList.All(x => x.Equals(valueToMatch)));
+            // The default comparer also compares null elements.
+            return (myList.All(x => EqualityComparer<T>.Default.Equals(x, valueToMatch)));
         }
 
     }
