@@ -90,7 +90,7 @@ namespace MideVio.AlvaNex
         public static IList<Curve> TryGetOrSetDsCurves(IList<ElementId> items, Document doc)
         {
             IList<Curve> ret = new List<Curve>();
-            foreach (var item in (( IList)items))
+            foreach (var item in items)
             {
                 IDsCurveGetter curveGetter = TryGetOrSetDsCurve(item, doc);
 
@@ -141,32 +141,32 @@ namespace MideVio.AlvaNex
         /// </summary>
         public static IDbCurveGetter TryGetOrSetDbCurve(object value, Document document)
         {
-            IDbCurveGetter dsCurveGetter = null;
+            IDbCurveGetter dbCurveGetter = null;
             if (value == null)
             {
-                dsCurveGetter = new DbCrvU_Null();
+                dbCurveGetter = new DbCrvU_Null();
             }
             else if (value is Curve)
             {
-                dsCurveGetter = new DbCrvU_DsCurve((Curve)value);
+                dbCurveGetter = new DbCrvU_DsCurve((Curve)value);
             }
             else if (value is Autodesk.Revit.DB.Curve)
             {
-                dsCurveGetter = new DbCrvU_DbCurve((Autodesk.Revit.DB.Curve)value);
+                dbCurveGetter = new DbCrvU_DbCurve((Autodesk.Revit.DB.Curve)value);
             }
             else if (value is ElementId)
             {
-                dsCurveGetter = new DbCrvU_ElementId((ElementId)value, document);
+                dbCurveGetter = new DbCrvU_ElementId((ElementId)value, document);
             }
             else if (value is Int32)
             {
-                dsCurveGetter = new DbCrvU_ElementId(new ElementId(Int32.Parse(value.ToString())), document);
+                dbCurveGetter = new DbCrvU_ElementId(new ElementId(Convert.ToInt32(value)), document);
             }
             else throw new ArgumentException("Passed value is not a curve or an element id");
 
-            if (dsCurveGetter.IsNull) throw new ArgumentException("Passed value is null");
-            if (!dsCurveGetter.IsValidCurve) throw new Exception("Element is not a curve");
-            return dsCurveGetter;
+            if (dbCurveGetter.IsNull) throw new ArgumentException("Passed value is null");
+            if (!dbCurveGetter.IsValidCurve) throw new Exception("Element is not a curve");
+            return dbCurveGetter;
         }
         #endregion
 
