@@ -11,28 +11,28 @@ namespace MideVio.BLGeometry
     /// </summary>
     public class BLGeometryConversion
     {
-        public static Autodesk.DesignScript.Geometry.Curve BL_ToProtoType(Autodesk.Revit.DB.Curve CurveElement, bool performHostUnitConversion = true)
+        public static Autodesk.DesignScript.Geometry.Curve BL_ToProtoType(Autodesk.Revit.DB.Curve curve, bool performHostUnitConversion = true)
         {
-            return (Revit.GeometryConversion.RevitToProtoCurve.ToProtoType(CurveElement, performHostUnitConversion));
+            return (Revit.GeometryConversion.RevitToProtoCurve.ToProtoType(curve, performHostUnitConversion));
         }
 
 
         /// <summary>
         /// Converts each curve in order; the result has the same count and order as the input.
         /// </summary>
-        public static IEnumerable<Autodesk.DesignScript.Geometry.Curve> BL_ToProtoType(List<Autodesk.Revit.DB.Curve> CurveElements, bool performHostUnitConversion = true)
+        public static IEnumerable<Autodesk.DesignScript.Geometry.Curve> BL_ToProtoType(List<Autodesk.Revit.DB.Curve> curves, bool performHostUnitConversion = true)
         {
             List<Autodesk.DesignScript.Geometry.Curve> curveList = new List<Autodesk.DesignScript.Geometry.Curve>();
-            foreach(var curve in CurveElements)
+            foreach(var curve in curves)
                 curveList.Add(BL_ToProtoType(curve, performHostUnitConversion));
 
             return (curveList);
         }
 
 
-        public static Autodesk.Revit.DB.Curve BL_ToRevitType(Autodesk.DesignScript.Geometry.Curve CurveElement, bool performHostUnitConversion = true)
+        public static Autodesk.Revit.DB.Curve BL_ToRevitType(Autodesk.DesignScript.Geometry.Curve curve, bool performHostUnitConversion = true)
         {
-            return (Revit.GeometryConversion.ProtoToRevitCurve.ToRevitType(CurveElement, performHostUnitConversion));
+            return (Revit.GeometryConversion.ProtoToRevitCurve.ToRevitType(curve, performHostUnitConversion));
         }
 
 
@@ -50,9 +50,9 @@ namespace MideVio.BLGeometry
         /// No unit conversion, so a vector (1, 0, 0) stays (1, 0, 0) while a point at the same
         /// coordinates would be rescaled.
         /// </summary>
-        public static XYZ BL_ToRevitXYZ(Autodesk.DesignScript.Geometry.Vector point)
+        public static XYZ BL_ToRevitXYZ(Autodesk.DesignScript.Geometry.Vector vector)
         {            
-            return (Revit.GeometryConversion.GeometryPrimitiveConverter.ToXyz(point, performHostUnitConversion: false));
+            return (Revit.GeometryConversion.GeometryPrimitiveConverter.ToXyz(vector, performHostUnitConversion: false));
         }
 
         public static Autodesk.DesignScript.Geometry.Vector BL_ToDsVector(XYZ xyz)

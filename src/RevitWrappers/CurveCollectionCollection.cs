@@ -21,9 +21,9 @@ namespace MideVio.RevitWrappers
             this.Collections = Collections;
         }
 
-        public void Append(CurveCollection loop)
+        public void Append(CurveCollection collection)
         {
-            Collections.Add(loop);
+            Collections.Add(collection);
         }
 
         public List<CurveCollection> GetCollections()

@@ -18,11 +18,10 @@ namespace MideVio.AlvaNex.ConvToVectorDs
         public bool IsValidVector { get => true; }
 
 
-        public DsVector_XYZ(XYZ point)
+        public DsVector_XYZ(XYZ xyz)
         {
-            OriginalContext = point;
-            var vector = BLGeometryConversion.BL_ToDsVector(point);
-            Vector = vector;
+            OriginalContext = xyz;
+            Vector = BLGeometryConversion.BL_ToDsVector(xyz);
         }
 
 

@@ -14,10 +14,10 @@ namespace MideVio.AlvaNex.ConvToXYZ
         public XYZ XYZ { get; private set; }
         public bool IsNull { get {return false; } }
         public bool IsValidXYZ { get { return true; } }
-        public DbXYZ_DsVector(Autodesk.DesignScript.Geometry.Vector dsPoint)
+        public DbXYZ_DsVector(Autodesk.DesignScript.Geometry.Vector dsVector)
         {
-            this.OriginalContext = dsPoint;
-            this.XYZ = BLGeometryConversion.BL_ToRevitXYZ(dsPoint);
+            this.OriginalContext = dsVector;
+            this.XYZ = BLGeometryConversion.BL_ToRevitXYZ(dsVector);
         }
     }
 
@@ -74,10 +74,10 @@ namespace MideVio.AlvaNex.ConvToXYZ
         public XYZ XYZ { get; private set; }
         public bool IsNull { get { return false; } }
         public bool IsValidXYZ { get { return true; } }
-        public DbXYZ_XYZ(XYZ dbCurve)
+        public DbXYZ_XYZ(XYZ xyz)
         {
-            this.OriginalContext = dbCurve;
-            this.XYZ = dbCurve;
+            this.OriginalContext = xyz;
+            this.XYZ = xyz;
         }
     }
 
