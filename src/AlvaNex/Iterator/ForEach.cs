@@ -30,13 +30,11 @@ namespace MideVio.AlvaNex.Iterator
         /// </summary>
         public MaybeOneListNoReturn<TAltered> ApplyActionsOnArgument<TAltered>( Func<T,TAltered> AlterFunction)
         {
-            MaybeOneList<T,TAltered> MaybeTest = new MaybeOneList<T, TAltered>(Context);
-            MaybeTest.CallOnItem(AlterFunction);
+            MaybeOneList<T,TAltered> Alteration = new MaybeOneList<T, TAltered>(Context);
+            Alteration.CallOnItem(AlterFunction);
             
-            System.Object output = MaybeTest.Iterate();
-            MaybeOneListNoReturn<TAltered> Combined = new MaybeOneListNoReturn<TAltered>(output);
-            
-            return Combined;
+            System.Object output = Alteration.Iterate();
+            return new MaybeOneListNoReturn<TAltered>(output);
         }
 
         public MaybeOneListNoReturn<T> DefineAction(Action<T> CBElement)
@@ -99,13 +97,11 @@ namespace MideVio.AlvaNex.Iterator
         /// </summary>
         public MaybeOneList<TAltered,TOut> AlterArgument<TAltered>(Func<TIn, TAltered> AlterFunction)
         {
-            MaybeOneList<TIn,TAltered> MaybeTest = new MaybeOneList<TIn, TAltered>(Context);
-            MaybeTest.CallOnItem(AlterFunction);
+            MaybeOneList<TIn,TAltered> Alteration = new MaybeOneList<TIn, TAltered>(Context);
+            Alteration.CallOnItem(AlterFunction);
             
-            System.Object output = MaybeTest.Iterate();
-            MaybeOneList<TAltered,TOut> Combined = new MaybeOneList<TAltered, TOut>(output);
-            
-            return Combined;
+            System.Object output = Alteration.Iterate();
+            return new MaybeOneList<TAltered, TOut>(output);
         }
 
         public MaybeOneList<TIn,TOut> CallOnItem(Func<TIn,TOut> CBElement)
@@ -147,7 +143,7 @@ namespace MideVio.AlvaNex.Iterator
     /// </summary>
     public class MaybeTwoListNoReturn<T1,T2>
     {
-        private Action<T1,T2> CBElementFunc;
+        private Action<T1,T2> CBElementAction;
         private readonly System.Object Argument0;
         private readonly System.Object Argument1;
 
@@ -163,27 +159,23 @@ namespace MideVio.AlvaNex.Iterator
         }
         public MaybeTwoListNoReturn<TAltered,T2> AlterArgument0<TAltered>(Func<T1, TAltered> AlterFunction)
         {
-            MaybeOneList<T1,TAltered> MaybeTest = new MaybeOneList<T1, TAltered>(Argument0);
-            MaybeTest.CallOnItem(AlterFunction);
+            MaybeOneList<T1,TAltered> Alteration = new MaybeOneList<T1, TAltered>(Argument0);
+            Alteration.CallOnItem(AlterFunction);
             
-            System.Object output = MaybeTest.Iterate();
-            MaybeTwoListNoReturn<TAltered,T2> Combined = new MaybeTwoListNoReturn<TAltered, T2>(output, Argument1);
-            
-            return Combined;
+            System.Object output = Alteration.Iterate();
+            return new MaybeTwoListNoReturn<TAltered, T2>(output, Argument1);
         }
         public MaybeTwoListNoReturn<T1, TAltered> AlterArgument1<TAltered>( Func<T2, TAltered> AlterFunction)
         {
-            MaybeOneList<T2,TAltered> MaybeTest = new MaybeOneList<T2, TAltered>(Argument1);
-            MaybeTest.CallOnItem(AlterFunction);
+            MaybeOneList<T2,TAltered> Alteration = new MaybeOneList<T2, TAltered>(Argument1);
+            Alteration.CallOnItem(AlterFunction);
             
-            System.Object output = MaybeTest.Iterate();
-            MaybeTwoListNoReturn<T1,TAltered> Combined = new MaybeTwoListNoReturn<T1, TAltered>(Argument0, output);
-            
-            return Combined;
+            System.Object output = Alteration.Iterate();
+            return new MaybeTwoListNoReturn<T1, TAltered>(Argument0, output);
         }
         public MaybeTwoListNoReturn<T1,T2> CallOnItem( Action<T1,T2> CBElement)
         {
-            CBElementFunc = CBElement;
+            CBElementAction = CBElement;
             return this;
         }
         
@@ -222,7 +214,7 @@ namespace MideVio.AlvaNex.Iterator
                 for (int i = 0; i < list2.Count; i++) output.Add(ForEachTwoList(data1, list2[i]));
 
             }
-            else CBElementFunc((T1)data1, (T2)data2);
+            else CBElementAction((T1)data1, (T2)data2);
 
             return output;
         }
@@ -252,24 +244,20 @@ namespace MideVio.AlvaNex.Iterator
 
         public MaybeTwoList<TAltered, T2, TOut> AlterArgument0<TAltered>(Func<T1, TAltered> AlterFunction)
         {
-            MaybeOneList<T1,TAltered> MaybeTest = new MaybeOneList<T1, TAltered>(Argument0);
-            MaybeTest.CallOnItem(AlterFunction);
+            MaybeOneList<T1,TAltered> Alteration = new MaybeOneList<T1, TAltered>(Argument0);
+            Alteration.CallOnItem(AlterFunction);
             
-            System.Object output = MaybeTest.Iterate();
-            MaybeTwoList<TAltered,T2,TOut> Combined = new MaybeTwoList<TAltered, T2, TOut>(output, Argument1);
-            
-            return Combined;
+            System.Object output = Alteration.Iterate();
+            return new MaybeTwoList<TAltered, T2, TOut>(output, Argument1);
         }
 
         public MaybeTwoList<T1, TAltered, TOut> AlterArgument1<TAltered>( Func<T2, TAltered> AlterFunction)
         {
-            MaybeOneList<T2,TAltered> MaybeTest = new MaybeOneList<T2, TAltered>(Argument1);
-            MaybeTest.CallOnItem(AlterFunction);
+            MaybeOneList<T2,TAltered> Alteration = new MaybeOneList<T2, TAltered>(Argument1);
+            Alteration.CallOnItem(AlterFunction);
             
-            System.Object output = MaybeTest.Iterate();
-            MaybeTwoList<T1,TAltered,TOut> Combined = new MaybeTwoList<T1, TAltered, TOut>(Argument0, output);
-            
-            return Combined;
+            System.Object output = Alteration.Iterate();
+            return new MaybeTwoList<T1, TAltered, TOut>(Argument0, output);
         }
 
         public MaybeTwoList<T1,T2,TOut> CallOnItem( Func<T1,T2,TOut> CBElement)
@@ -339,34 +327,28 @@ namespace MideVio.AlvaNex.Iterator
         
         public MaybeThreeListNoReturn<TAltered,T2,T3> AlterArgument0<TAltered>( Func<T1,TAltered> AlterFunction)
         {
-            MaybeOneList<T1,TAltered> MaybeTest = new MaybeOneList<T1, TAltered>(Argument0);
-            MaybeTest.CallOnItem(AlterFunction);
+            MaybeOneList<T1,TAltered> Alteration = new MaybeOneList<T1, TAltered>(Argument0);
+            Alteration.CallOnItem(AlterFunction);
             
-            System.Object output = MaybeTest.Iterate();
-            MaybeThreeListNoReturn<TAltered,T2,T3> Combined = new MaybeThreeListNoReturn<TAltered, T2, T3>(output, Argument1, Argument2);
-            
-            return Combined;
+            System.Object output = Alteration.Iterate();
+            return new MaybeThreeListNoReturn<TAltered, T2, T3>(output, Argument1, Argument2);
         }
         public MaybeThreeListNoReturn<T1,TAltered,T3> AlterArgument1<TAltered>( Func<T2, TAltered> AlterFunction)
         {
-            MaybeOneList<T2,TAltered> MaybeTest = new MaybeOneList<T2, TAltered>(Argument1);
-            MaybeTest.CallOnItem(AlterFunction);
+            MaybeOneList<T2,TAltered> Alteration = new MaybeOneList<T2, TAltered>(Argument1);
+            Alteration.CallOnItem(AlterFunction);
             
-            System.Object output = MaybeTest.Iterate();
-            MaybeThreeListNoReturn<T1,TAltered,T3> Combined = new MaybeThreeListNoReturn<T1, TAltered, T3>(Argument0, output, Argument2);
-            
-            return Combined;
+            System.Object output = Alteration.Iterate();
+            return new MaybeThreeListNoReturn<T1, TAltered, T3>(Argument0, output, Argument2);
         }
 
         public MaybeThreeListNoReturn<T1, T2, TAltered> AlterArgument2<TAltered>( Func<T3, TAltered> AlterFunction)
         {
-            MaybeOneList<T3,TAltered> MaybeTest = new MaybeOneList<T3, TAltered>(Argument2);
-            MaybeTest.CallOnItem(AlterFunction);
+            MaybeOneList<T3,TAltered> Alteration = new MaybeOneList<T3, TAltered>(Argument2);
+            Alteration.CallOnItem(AlterFunction);
             
-            System.Object output = MaybeTest.Iterate();
-            MaybeThreeListNoReturn<T1,T2,TAltered> Combined = new MaybeThreeListNoReturn<T1, T2, TAltered>(Argument0, Argument1, output);
-            
-            return Combined;
+            System.Object output = Alteration.Iterate();
+            return new MaybeThreeListNoReturn<T1, T2, TAltered>(Argument0, Argument1, output);
         }
         public MaybeThreeListNoReturn<T1,T2,T3> CallOnItem( Action<T1,T2,T3> CBElement)
         {
@@ -494,34 +476,28 @@ namespace MideVio.AlvaNex.Iterator
         
         public MaybeThreeList<TAltered,T2,T3,TOut> AlterArgument0<TAltered>( Func<T1,TAltered> AlterFunction)
         {
-            MaybeOneList<T1,TAltered> MaybeTest = new MaybeOneList<T1, TAltered>(Argument0);
-            MaybeTest.CallOnItem(AlterFunction);
+            MaybeOneList<T1,TAltered> Alteration = new MaybeOneList<T1, TAltered>(Argument0);
+            Alteration.CallOnItem(AlterFunction);
             
-            System.Object output = MaybeTest.Iterate();
-            MaybeThreeList<TAltered,T2,T3,TOut> Combined = new MaybeThreeList<TAltered, T2, T3,TOut>(output, Argument1, Argument2);
-            
-            return Combined;
+            System.Object output = Alteration.Iterate();
+            return new MaybeThreeList<TAltered, T2, T3,TOut>(output, Argument1, Argument2);
         }
         public MaybeThreeList<T1,TAltered,T3,TOut> AlterArgument1<TAltered>( Func<T2,TAltered> AlterFunction)
         {
-            MaybeOneList<T2,TAltered> MaybeTest = new MaybeOneList<T2, TAltered>(Argument1);
-            MaybeTest.CallOnItem(AlterFunction);
+            MaybeOneList<T2,TAltered> Alteration = new MaybeOneList<T2, TAltered>(Argument1);
+            Alteration.CallOnItem(AlterFunction);
             
-            System.Object output = MaybeTest.Iterate();
-            MaybeThreeList<T1,TAltered,T3,TOut> Combined = new MaybeThreeList<T1, TAltered, T3,TOut>(Argument0, output, Argument2);
-            
-            return Combined;
+            System.Object output = Alteration.Iterate();
+            return new MaybeThreeList<T1, TAltered, T3,TOut>(Argument0, output, Argument2);
         }
 
         public MaybeThreeList<T1, T2, TAltered,TOut> AlterArgument2<TAltered>( Func<T3, TAltered> AlterFunction)
         {
-            MaybeOneList<T3,TAltered> MaybeTest = new MaybeOneList<T3, TAltered>(Argument2);
-            MaybeTest.CallOnItem(AlterFunction);
+            MaybeOneList<T3,TAltered> Alteration = new MaybeOneList<T3, TAltered>(Argument2);
+            Alteration.CallOnItem(AlterFunction);
             
-            System.Object output = MaybeTest.Iterate();
-            MaybeThreeList<T1,T2,TAltered,TOut> Combined = new MaybeThreeList<T1, T2, TAltered,TOut>(Argument0, Argument1, output);
-            
-            return Combined;
+            System.Object output = Alteration.Iterate();
+            return new MaybeThreeList<T1, T2, TAltered,TOut>(Argument0, Argument1, output);
         }
         public MaybeThreeList<T1,T2,T3,TOut> CallOnItem( Func<T1, T2, T3, TOut> CBElement)
         {
@@ -648,44 +624,36 @@ namespace MideVio.AlvaNex.Iterator
         
         public MaybeForList<TAltered,T2,T3,T4,TOut> AlterArgument0<TAltered>( Func<T1,TAltered> AlterFunction)
         {
-            MaybeOneList<T1,TAltered> MaybeTest = new MaybeOneList<T1, TAltered>(Argument0);
-            MaybeTest.CallOnItem(AlterFunction);
+            MaybeOneList<T1,TAltered> Alteration = new MaybeOneList<T1, TAltered>(Argument0);
+            Alteration.CallOnItem(AlterFunction);
             
-            System.Object output = MaybeTest.Iterate();
-            MaybeForList<TAltered,T2,T3,T4,TOut> Combined = new MaybeForList<TAltered, T2, T3,T4,TOut>(output, Argument1, Argument2,Argument3);
-            
-            return Combined;
+            System.Object output = Alteration.Iterate();
+            return new MaybeForList<TAltered, T2, T3,T4,TOut>(output, Argument1, Argument2,Argument3);
         }
         public MaybeForList<T1,TAltered,T3,T4,TOut> AlterArgument1<TAltered>( Func<T2,TAltered> AlterFunction)
         {
-            MaybeOneList<T2,TAltered> MaybeTest = new MaybeOneList<T2, TAltered>(Argument1);
-            MaybeTest.CallOnItem(AlterFunction);
+            MaybeOneList<T2,TAltered> Alteration = new MaybeOneList<T2, TAltered>(Argument1);
+            Alteration.CallOnItem(AlterFunction);
             
-            System.Object output = MaybeTest.Iterate();
-            MaybeForList<T1,TAltered,T3,T4,TOut> Combined = new MaybeForList<T1, TAltered, T3,T4,TOut>(Argument0, output, Argument2, Argument3);
-            
-            return Combined;
+            System.Object output = Alteration.Iterate();
+            return new MaybeForList<T1, TAltered, T3,T4,TOut>(Argument0, output, Argument2, Argument3);
         }
 
         public MaybeForList<T1, T2, TAltered,T4,TOut> AlterArgument2<TAltered>( Func<T3, TAltered> AlterFunction)
         {
-            MaybeOneList<T3,TAltered> MaybeTest = new MaybeOneList<T3, TAltered>(Argument2);
-            MaybeTest.CallOnItem(AlterFunction);
+            MaybeOneList<T3,TAltered> Alteration = new MaybeOneList<T3, TAltered>(Argument2);
+            Alteration.CallOnItem(AlterFunction);
             
-            System.Object output = MaybeTest.Iterate();
-            MaybeForList<T1,T2,TAltered,T4,TOut> Combined = new MaybeForList<T1, T2, TAltered,T4,TOut>(Argument0, Argument1, output, Argument3);
-            
-            return Combined;
+            System.Object output = Alteration.Iterate();
+            return new MaybeForList<T1, T2, TAltered,T4,TOut>(Argument0, Argument1, output, Argument3);
         }
         public MaybeForList<T1, T2, T3, TAltered,TOut> AlterArgument3<TAltered>( Func<T4, TAltered> AlterFunction)
         {
-            MaybeOneList<T4,TAltered> MaybeTest = new MaybeOneList<T4, TAltered>(Argument3);
-            MaybeTest.CallOnItem(AlterFunction);
+            MaybeOneList<T4,TAltered> Alteration = new MaybeOneList<T4, TAltered>(Argument3);
+            Alteration.CallOnItem(AlterFunction);
             
-            System.Object output = MaybeTest.Iterate();
-            MaybeForList<T1,T2,T3,TAltered,TOut> Combined = new MaybeForList<T1, T2, T3,TAltered,TOut>(Argument0, Argument1, Argument2, output);
-            
-            return Combined;
+            System.Object output = Alteration.Iterate();
+            return new MaybeForList<T1, T2, T3,TAltered,TOut>(Argument0, Argument1, Argument2, output);
         }
         public MaybeForList<T1,T2,T3,T4,TOut> CallOnItem( Func<T1, T2, T3, T4, TOut> CBElement)
         {

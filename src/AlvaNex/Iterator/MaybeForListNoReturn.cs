@@ -36,37 +36,33 @@ namespace MideVio.AlvaNex.Iterator
         /// </summary>
         public MaybeForListNoReturn<TAltered, T2, T3, T4> AlterArgument0<TAltered>(Func<T1, TAltered> AlterFunction)
         {
-            var MaybeForList = new MaybeOneList<T1, TAltered>(Argument0);
-            MaybeForList.CallOnItem(AlterFunction);
-            var AlteredArgument = MaybeForList.Iterate();
-            var altered = new MaybeForListNoReturn<TAltered, T2, T3, T4>(AlteredArgument, this.Argument1, this.Argument2, this.Argument3);
-            return altered;
+            var Alteration = new MaybeOneList<T1, TAltered>(Argument0);
+            Alteration.CallOnItem(AlterFunction);
+            var AlteredArgument = Alteration.Iterate();
+            return new MaybeForListNoReturn<TAltered, T2, T3, T4>(AlteredArgument, this.Argument1, this.Argument2, this.Argument3);
         }
 
         public MaybeForListNoReturn<T1, TAltered, T3, T4> AlterArgument1<TAltered>(Func<T2, TAltered> AlterFunction)
         {
-            var MaybeForList = new MaybeOneList<T2, TAltered>(Argument1);
-            MaybeForList.CallOnItem(AlterFunction);
-            var AlteredArgument = MaybeForList.Iterate();
-            var altered = new MaybeForListNoReturn<T1, TAltered, T3, T4>(this.Argument0, AlteredArgument, this.Argument2, this.Argument3);
-            return altered;
+            var Alteration = new MaybeOneList<T2, TAltered>(Argument1);
+            Alteration.CallOnItem(AlterFunction);
+            var AlteredArgument = Alteration.Iterate();
+            return new MaybeForListNoReturn<T1, TAltered, T3, T4>(this.Argument0, AlteredArgument, this.Argument2, this.Argument3);
         }
 
         public MaybeForListNoReturn<T1, T2, TAltered, T4> AlterArgument2<TAltered>(Func<T3, TAltered> AlterFunction)
         {
-            var MaybeForList = new MaybeOneList<T3, TAltered>(Argument2);
-            MaybeForList.CallOnItem(AlterFunction);
-            var AlteredArgument = MaybeForList.Iterate();
-            var altered = new MaybeForListNoReturn<T1, T2, TAltered, T4>(Argument0, Argument1, AlteredArgument, Argument3);
-            return altered;
+            var Alteration = new MaybeOneList<T3, TAltered>(Argument2);
+            Alteration.CallOnItem(AlterFunction);
+            var AlteredArgument = Alteration.Iterate();
+            return new MaybeForListNoReturn<T1, T2, TAltered, T4>(Argument0, Argument1, AlteredArgument, Argument3);
         }
         public MaybeForListNoReturn<T1, T2, T3, TAltered> AlterArgument3<TAltered>(Func<T4, TAltered> AlterFunction)
         {
-            var MaybeForList = new MaybeOneList<T4, TAltered>(Argument3);
-            MaybeForList.CallOnItem(AlterFunction);
-            var AlteredArgument = MaybeForList.Iterate();
-            var altered = new MaybeForListNoReturn<T1, T2, T3, TAltered>(Argument0, Argument1, Argument2, AlteredArgument);
-            return altered;
+            var Alteration = new MaybeOneList<T4, TAltered>(Argument3);
+            Alteration.CallOnItem(AlterFunction);
+            var AlteredArgument = Alteration.Iterate();
+            return new MaybeForListNoReturn<T1, T2, T3, TAltered>(Argument0, Argument1, Argument2, AlteredArgument);
         }
 
         /// <summary>
