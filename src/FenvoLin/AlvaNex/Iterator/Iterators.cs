@@ -176,19 +176,19 @@ namespace FenvoLin.AlvaNex.Iterator
             else if (data1 is IList && data3 is IList && ((IList)data1).Count == ((IList)data3).Count)
             {
                 IList list1 = (IList)data1;
-                IList list2 = (IList)data3;
+                IList list3 = (IList)data3;
                     for (int i = 0; i < list1.Count; i++)
                     {
-                        Result.Add(ForEachThreeList(list1[i], data2, list2[i], CBElement));
+                        Result.Add(ForEachThreeList(list1[i], data2, list3[i], CBElement));
                     }
             }
             else if (data2 is IList && data3 is IList && ((IList)data2).Count == ((IList)data3).Count)
             {
-                IList list1 = (IList)data2;
-                IList list2 = (IList)data3;
-                    for (int i = 0; i < list1.Count; i++)
+                IList list2 = (IList)data2;
+                IList list3 = (IList)data3;
+                    for (int i = 0; i < list2.Count; i++)
                     {
-                        Result.Add(ForEachThreeList(data1, list1[i], list2[i], CBElement));
+                        Result.Add(ForEachThreeList(data1, list2[i], list3[i], CBElement));
                     }
             }
             else if (data1 is IList)
@@ -199,15 +199,15 @@ namespace FenvoLin.AlvaNex.Iterator
             }
             else if (data2 is IList)
             {
-                IList list1 = (IList)data2;
-                for (int i = 0; i < list1.Count; i++)
-                    Result.Add(ForEachThreeList(data1, list1[i], data3, CBElement));
+                IList list2 = (IList)data2;
+                for (int i = 0; i < list2.Count; i++)
+                    Result.Add(ForEachThreeList(data1, list2[i], data3, CBElement));
             }
             else if (data3 is IList)
             {
-                IList list1 = (IList)data3;
-                for (int i = 0; i < list1.Count; i++)
-                    Result.Add(ForEachThreeList(data1, data2, list1[i], CBElement));
+                IList list3 = (IList)data3;
+                for (int i = 0; i < list3.Count; i++)
+                    Result.Add(ForEachThreeList(data1, data2, list3[i], CBElement));
             }
             else
             {
@@ -264,19 +264,19 @@ namespace FenvoLin.AlvaNex.Iterator
             else if (data1 is IList && data3 is IList && ((IList)data1).Count == ((IList)data3).Count)
             {
                 IList list1 = (IList)data1;
-                IList list2 = (IList)data3;
+                IList list3 = (IList)data3;
                     for (int i = 0; i < list1.Count; i++)
                     {
-                        ForEachThreeList(list1[i], data2, list2[i], CBElement);
+                        ForEachThreeList(list1[i], data2, list3[i], CBElement);
                     }
             }
             else if (data2 is IList && data3 is IList && ((IList)data2).Count == ((IList)data3).Count)
             {
-                IList list1 = (IList)data2;
-                IList list2 = (IList)data3;
-                    for (int i = 0; i < list1.Count; i++)
+                IList list2 = (IList)data2;
+                IList list3 = (IList)data3;
+                    for (int i = 0; i < list2.Count; i++)
                     {
-                        ForEachThreeList(data1, list1[i], list2[i], CBElement);
+                        ForEachThreeList(data1, list2[i], list3[i], CBElement);
                     }
             }
             else if (data1 is IList)
@@ -287,15 +287,15 @@ namespace FenvoLin.AlvaNex.Iterator
             }
             else if (data2 is IList)
             {
-                IList list1 = (IList)data2;
-                for (int i = 0; i < list1.Count; i++)
-                    ForEachThreeList(data1, list1[i], data3, CBElement);
+                IList list2 = (IList)data2;
+                for (int i = 0; i < list2.Count; i++)
+                    ForEachThreeList(data1, list2[i], data3, CBElement);
             }
             else if (data3 is IList)
             {
-                IList list1 = (IList)data3;
-                for (int i = 0; i < list1.Count; i++)
-                    ForEachThreeList(data1, data2, list1[i], CBElement);
+                IList list3 = (IList)data3;
+                for (int i = 0; i < list3.Count; i++)
+                    ForEachThreeList(data1, data2, list3[i], CBElement);
             }
             else
             {
@@ -403,21 +403,21 @@ namespace FenvoLin.AlvaNex.Iterator
             }
             else if (data2 is IList)
             {
-                IList list1 = (IList)data2;
-                for (int i = 0; i < list1.Count; i++)
-                    Result.Add(ForEachForList(data1, list1[i], data3, data4, CBElement));
+                IList list2 = (IList)data2;
+                for (int i = 0; i < list2.Count; i++)
+                    Result.Add(ForEachForList(data1, list2[i], data3, data4, CBElement));
             }
             else if (data3 is IList)
             {
-                IList list1 = (IList)data3;
-                for (int i = 0; i < list1.Count; i++)
-                    Result.Add(ForEachForList(data1, data2, list1[i], data4, CBElement));
+                IList list3 = (IList)data3;
+                for (int i = 0; i < list3.Count; i++)
+                    Result.Add(ForEachForList(data1, data2, list3[i], data4, CBElement));
             }
             else if (data4 is IList)
             {
-                IList list1 = (IList)data4;
-                for (int i = 0; i < list1.Count; i++)
-                    Result.Add(ForEachForList(data1, data2, data3, list1[i], CBElement));
+                IList list4 = (IList)data4;
+                for (int i = 0; i < list4.Count; i++)
+                    Result.Add(ForEachForList(data1, data2, data3, list4[i], CBElement));
             }
             else
             {
@@ -523,21 +523,21 @@ namespace FenvoLin.AlvaNex.Iterator
             }
             else if (data2 is IList)
             {
-                IList list1 = (IList)data2;
-                for (int i = 0; i < list1.Count; i++)
-                    ForEachForList(data1, list1[i], data3, data4, CBElement);
+                IList list2 = (IList)data2;
+                for (int i = 0; i < list2.Count; i++)
+                    ForEachForList(data1, list2[i], data3, data4, CBElement);
             }
             else if (data3 is IList)
             {
-                IList list1 = (IList)data3;
-                for (int i = 0; i < list1.Count; i++)
-                    ForEachForList(data1, data2, list1[i], data4, CBElement);
+                IList list3 = (IList)data3;
+                for (int i = 0; i < list3.Count; i++)
+                    ForEachForList(data1, data2, list3[i], data4, CBElement);
             }
             else if (data4 is IList)
             {
-                IList list1 = (IList)data4;
-                for (int i = 0; i < list1.Count; i++)
-                    ForEachForList(data1, data2, data3, list1[i], CBElement);
+                IList list4 = (IList)data4;
+                for (int i = 0; i < list4.Count; i++)
+                    ForEachForList(data1, data2, data3, list4[i], CBElement);
             }
             else
             {
