@@ -40,7 +40,7 @@ namespace MideVio.AlvaNex.Iterator
         /// or
         /// <see cref="AddArgument{T}(T, bool)"/>
         /// </summary>
-        private int indexRate = 0;
+        private int nextArgumentIndex = 0;
 
         /// <summary>
         /// True below a level that found lists of unequal length. There, every deeper level only
@@ -91,7 +91,7 @@ namespace MideVio.AlvaNex.Iterator
         {
             // The post-increment gives each argument a unique, ascending ArgumentIndex, starting
             // at 0.
-            Arguments.Add(new Argument<Object>(indexRate++, argument, isLaced));
+            Arguments.Add(new Argument<Object>(nextArgumentIndex++, argument, isLaced));
             return this;
         }
 
@@ -105,7 +105,7 @@ namespace MideVio.AlvaNex.Iterator
         /// <returns></returns>
         public Invoker AddArgument<T>(T argument, bool isLaced = false)
         {
-            Arguments.Add(new Argument<T>(indexRate++, argument, isLaced));
+            Arguments.Add(new Argument<T>(nextArgumentIndex++, argument, isLaced));
             return this;
         }
 
@@ -117,7 +117,7 @@ namespace MideVio.AlvaNex.Iterator
         /// <returns></returns>
         public Invoker AddArgumentInteger(int argument, bool isLaced = false)
         {
-            Arguments.Add(new ArgumentInt(indexRate++, argument, isLaced));
+            Arguments.Add(new ArgumentInt(nextArgumentIndex++, argument, isLaced));
             return this;
         }
 
@@ -129,7 +129,7 @@ namespace MideVio.AlvaNex.Iterator
         /// <returns></returns>
         public Invoker AddArgumentInteger(object argument, bool isLaced = false)
         {
-            Arguments.Add(new ArgumentInt(indexRate++, argument, isLaced));
+            Arguments.Add(new ArgumentInt(nextArgumentIndex++, argument, isLaced));
             return this;
         }
 
@@ -141,7 +141,7 @@ namespace MideVio.AlvaNex.Iterator
         /// <returns></returns>
         public Invoker AddArgumentDouble(double argument, bool isLaced = false)
         {
-            Arguments.Add(new ArgumentDouble(indexRate++, argument, isLaced));
+            Arguments.Add(new ArgumentDouble(nextArgumentIndex++, argument, isLaced));
             return this;
         }
 
@@ -153,7 +153,7 @@ namespace MideVio.AlvaNex.Iterator
         /// <returns></returns>
         public Invoker AddArgumentDouble(object argument, bool isLaced = false)
         {
-            Arguments.Add(new ArgumentDouble(indexRate++, argument, isLaced));
+            Arguments.Add(new ArgumentDouble(nextArgumentIndex++, argument, isLaced));
             return this;
         }
 
@@ -165,7 +165,7 @@ namespace MideVio.AlvaNex.Iterator
         /// <returns></returns>
         public Invoker AddArgumentString(string argument, bool isLaced = false)
         {
-            Arguments.Add(new ArgumentString(indexRate++, argument, isLaced));
+            Arguments.Add(new ArgumentString(nextArgumentIndex++, argument, isLaced));
             return this;
         }
 
@@ -177,7 +177,7 @@ namespace MideVio.AlvaNex.Iterator
         /// <returns></returns>
         public Invoker AddArgumentString(object argument, bool isLaced = false)
         {
-            Arguments.Add(new ArgumentString(indexRate++, argument, isLaced));
+            Arguments.Add(new ArgumentString(nextArgumentIndex++, argument, isLaced));
             return this;
         }
 
@@ -263,10 +263,8 @@ namespace MideVio.AlvaNex.Iterator
         /// Zips the lists: combination i takes element i of every argument. The count comes from
         /// the first argument; the caller has already checked that all lengths are equal.
         /// </summary>
-        private ArrayList HandleAllListsWithSameLength(List<ArgumentBase> _arguments, LevelLocatlisation LevelLocatlisation = null)
+        private ArrayList HandleAllListsWithSameLength(List<ArgumentBase> _arguments)
         {
-            ArrayList result = new ArrayList();
-            
             var listSize = ((IList)_arguments.First().GetMaybeValue().GetValue()).Count;
             var sublist = new ArrayList();
 
@@ -376,10 +374,10 @@ namespace MideVio.AlvaNex.Iterator
             ArrayList result = new ArrayList();
             
             // This is the count of the first list, whatever the lengths of the others.
-            var smallestListSize = ((IList)_someLists.First().GetMaybeValue().GetValue()).Count;
+            var listSize = ((IList)_someLists.First().GetMaybeValue().GetValue()).Count;
             var mainArgument = _someLists.First();
             
-            for (int i = 0; i < smallestListSize; i++)
+            for (int i = 0; i < listSize; i++)
             {
                 var tempArguments = new List<ArgumentBase>() { mainArgument.CreateArgumentBaseAtIndex(i) };
 
@@ -409,7 +407,7 @@ namespace MideVio.AlvaNex.Iterator
         }
         #endregion
 
-        #region decomposeList Centeral Logic
+        #region DecomposeList Central Logic
         /// <summary>
         /// Picks one of four strategies by checking whether all arguments are lists and whether
         /// those lists share a length. Below the first level, once stopLacingPropagation is set,
