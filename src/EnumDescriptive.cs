@@ -33,15 +33,15 @@ public class EnumDescriptive
         string repr = enumObject is string ? (string)enumObject : System.Enum.GetName(EnumType, enumObject);
 
 
-        var ar = from enumVal in pairValues
+        var matches = from enumVal in pairValues
                  where enumVal.Name == repr
                  select enumVal.Value;
 
         // No match, including a null name, ends in this exception rather than a default value.
-        if (ar.Count() == 0)
+        if (matches.Count() == 0)
             throw new System.Exception("Invalid enum value");
 
-        return ar.First();
+        return matches.First();
     }
 
     private struct EnumKeyValue

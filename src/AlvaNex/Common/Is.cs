@@ -30,13 +30,12 @@ namespace MideVio.AlvaNex.Common
         {
             // Int16, Int32 and Int64 are the same types as short, int and long, so only signed 16,
             // 32 and 64 bit values pass; byte and unsigned types do not.
-            var objReturn = element is Int16
+            return element is Int16
                             || element is Int32
                             || element is Int64
                             || element is short
                             || element is long
                             ;
-            return (objReturn);
         }
 
         public static bool IsNumber(object entry) =>
