@@ -184,7 +184,7 @@ namespace MideVio.AlvaNex
             }
             else if (value is Point)
             {
-                dbXYZGetter = new DbXYZ_DsPoint((Autodesk.DesignScript.Geometry.Point)value);
+                dbXYZGetter = new DbXYZ_DsPoint((Point)value);
             }
             else if (value is Vector)
             {

@@ -85,13 +85,13 @@ namespace MideVio.AlvaNex.ConvToElement
             IsValidElement = false;
             Type t = element.GetType();
             // An object without a public instance Id property is reported as invalid, not thrown.
-            PropertyInfo finfo = t.GetProperty("Id", BindingFlags.Public | BindingFlags.Instance);
-            if (finfo == null)
+            PropertyInfo propInfo = t.GetProperty("Id", BindingFlags.Public | BindingFlags.Instance);
+            if (propInfo == null)
             {
                 IsValidElement = false;
                 return;
             }
-            var result = finfo.GetValue(element);
+            var result = propInfo.GetValue(element);
             if (result == null)
             {
                 IsValidElement = false;
